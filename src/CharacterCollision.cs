@@ -140,6 +140,8 @@ public class CharacterCollision : CharacterAbility
             }
 
             Destroy(collider.gameObject);
+
+            itemGetText.PlayMoveAndFadeTweenSequence(0);
         }
     }
 

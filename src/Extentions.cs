@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class ComponentExtensions
@@ -54,5 +55,60 @@ public static class GameObjetExtensions
     public static void RemoveSelf(this GameObject gameObject)
     {
         GameObject.Destroy(gameObject);
+    }
+}
+
+public static class TransformExtensions
+{
+    public static void SetPosition(this Transform self, Vector3 position)
+    {
+        self.position = position;
+    }
+
+    /// <summary>
+    /// X と Y のスケールを変える（Z はそのまま）
+    /// </summary>
+    public static void SetScale(this Transform self, Vector2 scale)
+    {
+        self.localScale = new Vector3(scale.x, scale.y, self.localScale.z);
+    }
+
+    public static void SetScale(this Transform self, float x, float y)
+    {
+        self.SetScale(new Vector2(x, y));
+    }
+
+    public static void SetScaleY(this Transform self, float y)
+    {
+        self.SetScale(self.localScale.x, y);
+    }
+}
+
+public static class Rigidbody2DExtensions
+{
+    /// <summary>
+    /// 一時停止中の速度をオブジェクトごとに預かる
+    /// </summary>
+    private static readonly Dictionary<GameObject, (Vector2 velocity, float angularVelocity)> pausedBodies =
+        new Dictionary<GameObject, (Vector2 velocity, float angularVelocity)>();
+
+    public static void Pause(this Rigidbody2D self, GameObject key)
+    {
+        pausedBodies[key] = (self.velocity, self.angularVelocity);
+        self.velocity = Vector2.zero;
+        self.angularVelocity = 0;
+    }
+
+    /// <summary>
+    /// Gives back the velocities kept by Pause; a body that was not paused is left as it is.
+    /// </summary>
+    public static void Resume(this Rigidbody2D self, GameObject key)
+    {
+        if (!pausedBodies.TryGetValue(key, out var kept)) {
+            return;
+        }
+        pausedBodies.Remove(key);
+        self.velocity = kept.velocity;
+        self.angularVelocity = kept.angularVelocity;
     }
 }

@@ -75,6 +75,7 @@ public class RouletteManager : MonoBehaviour
         isStop = false;
         // Each of the six colours covers a 60° sector; angle/60 gives index 0 to 5.
         var result = RESULT_COLOR[Mathf.FloorToInt(roulette.localEulerAngles.z / 60)];
+        Debug.Log(result);
     }
 
     // 停止する
