@@ -56,8 +56,11 @@ namespace UnityEngine.UI
         public class ButtonClickedEvent : Events.UnityEvent { }
         public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
 
+        /// <summary>Clicks only while it and every CanvasGroup above it are interactable.</summary>
         public void OnPointerClick(PointerEventData eventData)
         {
+            for (var t = transform; t != null; t = t.parent)
+                if (t.gameObject.GetComponent<CanvasGroup>() is CanvasGroup group && !group.interactable) return;
             if (interactable) onClick.Invoke();
         }
     }
