@@ -126,11 +126,13 @@ static partial class Scenes
         var floatingLights = lights.AddComponent<FloatingLights>();
 
         var burntWood = Obj("BurntWood", active: false, y: -4f);
-        Skeleton(burntWood, Names("takibi_", Characters));
-        var takibiSkin = Add<SkinChanger>(burntWood, "skinList", Names("takibi_", Characters));
+        SpriteOn(burntWood, "burnt_wood");
+        var takibi = Obj("Takibi", y: -4.5f);
+        Skeleton(takibi, Names("takibi_", Characters));
+        var takibiSkin = Add<SkinChanger>(takibi, "skinList", Names("takibi_", Characters));
+        var playerSkin = Add<SkinChanger>(player, "skinList", Names("fire_", Characters), "startActivation", false);
         var smoke = Obj("Smoke", active: false);
-        Skeleton(smoke, Names("smoke_", Characters), ("animation", 2f));
-        var smokeSkin = Add<SkinChanger>(smoke, "skinList", Names("smoke_", Characters));
+        Skeleton(smoke, new string[0], ("animation", 2f));
         var smokeAppear = Add<SmokeAppear>(smoke, "smokeSE", Sound("SmokeSE"));
 
         // The UI canvas.
@@ -198,7 +200,7 @@ static partial class Scenes
             "gameOverMenuItemList", List(retry.AddComponent<GameOverMenuItem>(), share.AddComponent<GameOverMenuItem>()));
         Set(smokeAppear, "gameOverPanel", gameOverPanel);
 
-        var selectButton = MainStageCharacterSelect(canvas, inputPanel, faceAnimation, fire, takibiSkin, smokeSkin);
+        var selectButton = MainStageCharacterSelect(canvas, inputPanel, faceAnimation, fire, takibiSkin, playerSkin);
         var rouletteButton = MainStageGacha(canvas, inputPanel, selectButton.gameObject);
         Set(selectButton, "rouletteButton", rouletteButton.gameObject);
 

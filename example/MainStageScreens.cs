@@ -8,7 +8,7 @@ using static Build;
 static partial class Scenes
 {
     static CharacterSelectButton MainStageCharacterSelect(GameObject canvas, GameObject inputPanel, FaceAnimation face, FireController fire,
-        SkinChanger takibiSkin, SkinChanger smokeSkin)
+        SkinChanger takibiSkin, SkinChanger playerSkin)
     {
         var button = Obj("CharacterSelectButton", canvas, x: -300, y: -700);
         Img(button, "character_select_button");
@@ -42,7 +42,7 @@ static partial class Scenes
             icon.AddComponent<Button>();
             Add<CharacterSelectIcon>(icon, "index", i, "cursorRectTransform", cursor.transform, "trueSprite", Art("icon_" + i),
                 "enableSpriteList", Arts("icon_locked_", 2), "characterNameText", nameText, "characterName", CharacterNames[i],
-                "faceAnimation", face, "fireController", fire, "skinChanger", smokeSkin, "takibiSkin", takibiSkin,
+                "faceAnimation", face, "fireController", fire, "skinChanger", playerSkin, "takibiSkin", takibiSkin,
                 "characterSelectAnim", bodyAnim, "characterSelectfaceAnim", faceAnim, "audioSource", iconSE);
             return (RectTransform)icon.transform;
         }).ToList();
@@ -114,6 +114,7 @@ static partial class Scenes
         var whiteOutAnim = Add<WhiteOutSpriteAnim>(whiteOut, "getCharacterObjects", results, "gachaGetCharacter", gachaCharacter,
             "characterNameText", nameText, "characterGetText", characterGetText, "attensionText", attensionText,
             "rouletteStartButton", startButton, "gachaEndButton", endButton);
+        Set(startButton, "whiteOut", whiteOutAnim);
         Set(fireRing, "endScaleValue", 1f, "duration", 0.5f, "offsetScaleValue", 0.1f, "subDuration", 0.5f,
             "whiteOutBeginTimer", 1f, "whiteOutSpriteAnim", whiteOutAnim);
 

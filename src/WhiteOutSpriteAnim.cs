@@ -56,6 +56,7 @@ public class WhiteOutSpriteAnim : MonoBehaviour
         attensionText.gameObject.SetActive(true);
         attensionText.SwitchContinueText(true);
         rouletteStartButton.gameObject.SetActive(true);
+        rouletteStartButton.isActive = true;
         gachaEndButton.gameObject.SetActive(true);
     }
 }

@@ -75,9 +75,9 @@ namespace UnityEngine
             if (graphic != null && !graphic.raycastTarget) return false;
             if (go.components.OfType<ICanvasRaycastFilter>().Any(f => !f.IsRaycastLocationValid(Vector2.zero, Camera.main))) return false;
             var data = new EventSystems.PointerEventData();
-            foreach (var handler in Handlers<EventSystems.IPointerDownHandler>(go)) handler.OnPointerDown(data);
-            foreach (var handler in Handlers<EventSystems.IPointerUpHandler>(go)) handler.OnPointerUp(data);
-            foreach (var handler in Handlers<EventSystems.IPointerClickHandler>(go)) handler.OnPointerClick(data);
+            foreach (var handler in Handlers<EventSystems.IPointerDownHandler>(go)) Safely(() => handler.OnPointerDown(data));
+            foreach (var handler in Handlers<EventSystems.IPointerUpHandler>(go)) Safely(() => handler.OnPointerUp(data));
+            foreach (var handler in Handlers<EventSystems.IPointerClickHandler>(go)) Safely(() => handler.OnPointerClick(data));
             return true;
         }
 
