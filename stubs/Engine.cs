@@ -20,6 +20,7 @@ namespace UnityEngine
         /// <summary>Starts the game: scene 0, then the [RuntimeInitializeOnLoadMethod] methods.</summary>
         public static void Boot(params Assembly[] game)
         {
+            DG.Tweening.DOTween.active.Clear();
             SceneManagement.SceneManager.LoadScene(0);
             SceneManagement.SceneManager.ProcessLoad();
             foreach (var method in game.SelectMany(a => a.GetTypes()).SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
