@@ -103,7 +103,7 @@ static partial class Scenes
         var manager = Add<RouletteManager>(Obj("RouletteManager"), "roulette", wheel.transform);
         UIButton("WheelStopButton", canvas, -700).onClick.AddListener(manager.Stop);
         var bar = Obj("RouletteBar", canvas, y: 400);
-        Img(bar);
+        Img(bar, "reel_0");
         Add<RouletteBar>(bar, "rouletteSpriteList", Arts("reel_", ReelColors.Length), "stopTime", 3f);
         var stage = Obj("StageRoulette", y: -2);
         SpriteOn(stage, "stage_roulette");

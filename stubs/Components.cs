@@ -92,6 +92,8 @@ namespace UnityEngine
             }
         }
 
+        internal static void Reload() => values = null;
+
         public static int GetInt(string key, int defaultValue = 0) =>
             Values.TryGetValue(key, out var value) && int.TryParse(value, out var number) ? number : defaultValue;
 

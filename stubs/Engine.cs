@@ -21,6 +21,7 @@ namespace UnityEngine
         public static void Boot(params Assembly[] game)
         {
             DG.Tweening.DOTween.active.Clear();
+            PlayerPrefs.Reload();
             SceneManagement.SceneManager.LoadScene(0);
             SceneManagement.SceneManager.ProcessLoad();
             foreach (var method in game.SelectMany(a => a.GetTypes()).SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
