@@ -58,7 +58,7 @@ public static class Host
                 Engine.Step();
                 return;
             case "prefs":
-                if (File.Exists(PlayerPrefs.path)) Console.Write(File.ReadAllText(PlayerPrefs.path));
+                Console.Write(File.Exists(PlayerPrefs.path) ? File.ReadAllText(PlayerPrefs.path) : "nothing saved in " + PlayerPrefs.path + "\n");
                 return;
         }
         if (target == null || (words[0] != "tap" && words[0] != "show" && other == null))

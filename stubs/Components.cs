@@ -110,7 +110,6 @@ namespace UnityEngine
     {
         public float progress;
         public bool allowSceneActivation = true;
-        public bool isDone;
     }
 }
 
@@ -160,7 +159,6 @@ namespace UnityEngine.SceneManagement
             activeName = scenes[pendingIndex].name;
             Engine.Build(scenes[pendingIndex].build);
             operation.progress = 1;
-            operation.isDone = true;
         }
     }
 }

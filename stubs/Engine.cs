@@ -266,10 +266,7 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
     }
 
-    public class Collider2D : Behaviour
-    {
-        public bool isTrigger;
-    }
+    public class Collider2D : Behaviour { }
 
     public class Rigidbody2D : Component
     {

@@ -186,7 +186,7 @@ namespace UnityEngine
     }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentTransform;
         internal List<Transform> children = new List<Transform>();
@@ -197,7 +197,6 @@ namespace UnityEngine
         public Transform parent => parentTransform;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         public Vector3 position
         {

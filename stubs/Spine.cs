@@ -43,9 +43,8 @@ namespace Spine
     {
         internal float time, duration;
         internal TrackEntry next;
-        public string AnimationName { get; internal set; }
-        public int TrackIndex { get; internal set; }
-        public bool Loop { get; internal set; }
+        internal int track;
+        internal bool loop;
     }
 
     public delegate void TrackEntryDelegate(TrackEntry trackEntry);
@@ -58,16 +57,13 @@ namespace Spine
 
         public AnimationState(SkeletonData data) { this.data = data; }
 
-        public TrackEntry GetCurrent(int trackIndex) => tracks.TryGetValue(trackIndex, out var entry) ? entry : null;
-
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop) => tracks[trackIndex] = Entry(trackIndex, animationName, loop);
 
         /// <summary>Queued after the track's current animation ends.</summary>
         public TrackEntry AddAnimation(int trackIndex, string animationName, bool loop, float delay)
         {
             var entry = Entry(trackIndex, animationName, loop);
-            var last = GetCurrent(trackIndex);
-            if (last == null) return tracks[trackIndex] = entry;
+            if (!tracks.TryGetValue(trackIndex, out var last)) return tracks[trackIndex] = entry;
             while (last.next != null) last = last.next;
             return last.next = entry;
         }
@@ -75,19 +71,19 @@ namespace Spine
         TrackEntry Entry(int track, string name, bool loop)
         {
             if (!data.animations.TryGetValue(name, out var duration)) throw new ArgumentException("Animation not found: " + name);
-            return new TrackEntry { AnimationName = name, TrackIndex = track, Loop = loop, duration = duration };
+            return new TrackEntry { track = track, loop = loop, duration = duration };
         }
 
         public void Update(float delta)
         {
             foreach (var entry in tracks.Values.ToList())
             {
-                if (entry.time >= entry.duration && !entry.Loop && entry.next == null) continue;
+                if (entry.time >= entry.duration && !entry.loop && entry.next == null) continue;
                 entry.time += delta;
                 if (entry.time < entry.duration) continue;
                 Complete?.Invoke(entry);
-                if (entry.Loop && entry.duration > 0) entry.time -= entry.duration;
-                else if (entry.next != null) tracks[entry.TrackIndex] = entry.next;
+                if (entry.loop && entry.duration > 0) entry.time -= entry.duration;
+                else if (entry.next != null) tracks[entry.track] = entry.next;
             }
         }
     }
