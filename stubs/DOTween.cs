@@ -25,12 +25,8 @@ namespace DG.Tweening
 
         protected Tween() { DOTween.active.Add(this); }
 
-        public void Kill(bool complete = false)
-        {
-            if (killed) return;
-            if (complete) Evaluate(float.MaxValue);
-            killed = true;
-        }
+        /// <summary>Stops the tween where it is (the scripts never ask for it to complete).</summary>
+        public void Kill(bool complete = false) => killed = true;
 
         internal virtual void Startup() { }
         internal abstract void Apply(int loop, float fraction);

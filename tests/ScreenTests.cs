@@ -38,10 +38,12 @@ public class ScreenTests : GameTest
         Assert.Contains("skin fire_0", Show("SelectedBody"));
     }
 
+    static int Drawn => int.Parse(Get<UnityEngine.SpriteRenderer>("GachaCharacter").sprite.name.Substring("character_".Length));
+
     int Draw()
     {
         Play("tap RouletteStartButton", "wait 2");
-        return int.Parse(Get<UnityEngine.SpriteRenderer>("GachaCharacter").sprite.name.Substring("character_".Length));
+        return Drawn;
     }
 
     void OpenGacha(params string[] prefs)
@@ -63,7 +65,7 @@ public class ScreenTests : GameTest
         Assert.Contains("inactive", Show("GachaBackButton"));
         Play("wait 2");
 
-        var index = int.Parse(Get<UnityEngine.SpriteRenderer>("GachaCharacter").sprite.name.Substring("character_".Length));
+        var index = Drawn;
         Assert.Equal(index == 0 ? 2 : 1, Saved("CharacterGetCount" + index));
         Assert.Contains("text \"Character " + (index + 1) + "\"", Show("GachaCharacterName"));
         Assert.Contains("text \"もう一度ガチャをまわす！！\"", Show("AttentionText"));
