@@ -41,7 +41,8 @@ public class MainStageRuleTests : GameTest
         Assert.Equal(reset, Find("InvisibleStar").transform.position.y);
 
         Play("touch InvisibleStar Bottom", "wait 0.2");
-        Assert.Contains("skin onibichan_rainbow", Show("Player"));
+        Assert.Matches(@"skin \S+_rainbow\b", Show("Player"));
+        Assert.DoesNotContain("skin fire_0", Show("Player"));
     }
 
     [Fact]

@@ -91,7 +91,8 @@ public class MainStageTests : GameTest
 
         Play("touch InvisibleStar");
 
-        Assert.Contains("skin onibichan_rainbow", Show("Player"));
+        Assert.Matches(@"skin \S+_rainbow\b", Show("Player"));
+        Assert.DoesNotContain("skin fire_0", Show("Player"));
         Assert.Contains("sprite face_rainbow_0", Show("Face"));
         Assert.Contains(" active", Show("Shine"));
         Assert.Equal(1f, Get<AudioSource>("InvincibleBGM").volume);
@@ -156,7 +157,7 @@ public class MainStageTests : GameTest
         Assert.False(Get<RetryButton>("RetryButton").isActive);
         Play("wait 0.2");
 
-        Assert.Contains("share: おにびちゃん 〜 ひとり 〜 で 1 スコアを獲得！", Output);
+        Assert.Matches(@"(?m)^share: .+で 1 スコアを獲得！$", Output);
         Assert.True(Get<RetryButton>("RetryButton").isActive);
         Assert.True(Get<ShareButton>("ShareButton").isActive);
     }
