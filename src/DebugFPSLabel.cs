@@ -15,6 +15,6 @@ public class DebugFPSLabel : MonoBehaviour
             if (text != null) {
                 text.text = "FPS : " + fps.ToString();
             }
-        });
+        }).AddTo(gameObject);
     }
 }

@@ -12,10 +12,12 @@ public class FaceAnimation : MonoBehaviour
     SpriteRenderer spriteRenderer;
     [SerializeField] private List<Sprite> playerNormalFaceList = new List<Sprite>();
     [SerializeField] private List<Sprite> playerInvincibleFaceList = new List<Sprite>();
+    private Vector3 initialScaleValue;
     // Start is called before the first frame update
     void Start()
     {
         spriteRenderer = GetComponent<SpriteRenderer>();
+        initialScaleValue = transform.localScale;
         PlayIdleAnimation();
     }
 
@@ -33,9 +35,8 @@ public class FaceAnimation : MonoBehaviour
 
     public void PlayWallHitTweenAnimation()
     {
-        // The scale is read when the call starts, so the sequence always returns to that scale;
-        // 1.0 grows to 1.4 and back within 0.15 seconds.
-        var initialScaleValue = transform.localScale;
+        // The scale is read once at Start, so the sequence always returns to that scale, even when
+        // a hit comes before the last one's tween ends; 1.0 grows to 1.4 and back within 0.15 seconds.
 
         Sequence spritesequence = DOTween.Sequence();
         spritesequence

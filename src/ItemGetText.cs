@@ -7,6 +7,10 @@ public class ItemGetText : MonoBehaviour {
   private RectTransform rectTransform;
   private Outline outline;
   private Text text;
+  private string normalText;
+  private Color normalColor;
+  private Color normalOutlineColor;
+  private Sequence currentSequence;
   #endregion
 
   #region インスペクタで調整する値
@@ -35,6 +39,9 @@ public class ItemGetText : MonoBehaviour {
     rectTransform = GetComponent<RectTransform>();
     text = GetComponent<Text>();
     outline = GetComponent<Outline>();
+    normalText = text.text;
+    normalColor = text.color;
+    normalOutlineColor = outline.effectColor;
   }
 
   /// <summary>
@@ -44,6 +51,10 @@ public class ItemGetText : MonoBehaviour {
   public void PlayMoveAndFadeTweenSequence(int scoreType) {
     if(scoreType == 1) {
       ChangeText();
+    } else {
+      text.text = normalText;
+      text.color = normalColor;
+      outline.effectColor = normalOutlineColor;
     }
     float duration = 1f;
     // Converts the player's world position to viewport 0..1, then to canvas coordinates centred on
@@ -52,11 +63,15 @@ public class ItemGetText : MonoBehaviour {
     var pos = new Vector2(vec.x * canvasRect.sizeDelta.x - canvasRect.sizeDelta.x * 0.5f,
                           vec.y * canvasRect.sizeDelta.y - canvasRect.sizeDelta.y * 0.5f);
     rectTransform.anchoredPosition = pos;
-    // Alpha goes back to 1 because the previous sequence leaves the text faded to 0. The "+2" text
-    // and colour from ChangeText stay on later calls.
+    // Alpha goes back to 1 because the previous sequence leaves the text faded to 0. A normal
+    // pickup puts back the text and colour that ChangeText replaced.
     text.color = new Color(text.color.r, text.color.g, text.color.b, 1f);
 
+    if(currentSequence != null) {
+      currentSequence.Kill();
+    }
     var seq = DOTween.Sequence();
+    currentSequence = seq;
     seq.Append(rectTransform.DOLocalMoveY(200, duration).SetRelative().SetEase(Ease.Linear));
     seq.Join(text.DOFade(0f, duration).SetEase(Ease.Linear));
   }

@@ -90,7 +90,7 @@ public class RouletteManager : MonoBehaviour
         // which fits an OutQuad slowdown.
         stopTime = (moveAngle) / MAX_SPEED * 2;
         isStop = true;
-        roulette.DOLocalRotate(new Vector3(0, 0, roulette.localEulerAngles.z + moveAngle), stopTime, RotateMode.Fast).SetEase(Ease.OutQuad)
+        roulette.DOLocalRotate(new Vector3(0, 0, roulette.localEulerAngles.z + moveAngle), stopTime, RotateMode.FastBeyond360).SetEase(Ease.OutQuad)
             .OnComplete(() => { ShowResult(); });
     }
 }

@@ -148,6 +148,7 @@ public class RouletteReelImage : MonoBehaviour
             consumeValueText.SetActive(true);
             stopText.SetActive(false);
             rouletteStartButton.gameObject.SetActive(true);
+            rouletteStartButton.isActive = true;
             attentionText.gameObject.SetActive(true);
         });
     }

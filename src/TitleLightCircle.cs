@@ -17,12 +17,15 @@ public class TitleLightCircle : MonoBehaviour
     // 現在アニメーション中のやつ
     Tweener currentPlayAnimation;
 
+    // ループ再生開始の待ち
+    Tween delayedPlay;
+
     void Start()
     {
         spriteRenderer = GetComponent<SpriteRenderer>();
 
         // ランダム秒後に再生を開始する
-        DOVirtual.DelayedCall(Random.Range(0f, 0.5f), () =>
+        delayedPlay = DOVirtual.DelayedCall(Random.Range(0f, 0.5f), () =>
         {
             PlayFadeAndScaleAndMoveTweenAnimation();
         });
@@ -44,6 +47,11 @@ public class TitleLightCircle : MonoBehaviour
     /// </summary>
     public void StopAnimationAndPlayFadeOut(float fadeDuration)
     {
+        if(delayedPlay != null)
+        {
+            delayedPlay.Kill();
+        }
+
         // アニメーション中なら
         if(currentPlayAnimation != null)
         {

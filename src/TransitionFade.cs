@@ -170,8 +170,7 @@ public class TransitionFade : MonoBehaviour
         canvasGroup.DOFade(endValue, duration).SetEase(Ease.Linear)
             .OnComplete(() =>
             {
-                // A null action reaching here throws when the fade completes.
-                action.Invoke();
+                action?.Invoke();
             });
     }
 }

@@ -21,5 +21,8 @@ public class SaveTests : GameTest
         Assert.Equal((12, 34, 5, 2, 3), (SaveManager.bestScore, SaveManager.getItemCount, SaveManager.gamePlayCount,
             SaveManager.characterGetList[3], SaveManager.selectedCharacterType));
         Assert.Equal(12, Saved("BestScore"));
+
+        SaveManager.Reset();
+        Assert.Equal((0, 0, 1), (Saved("BestScore"), Saved("GetItemCount"), Saved("CharacterGetCount0")));
     }
 }

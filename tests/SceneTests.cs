@@ -105,7 +105,12 @@ public class SceneTests : GameTest
         Play("wait 0.1");
         Assert.NotEqual(angle, Find("RouletteWheel").transform.localEulerAngles.z);
 
-        Play("tap WheelStopButton", "wait 2.2");
+        // The stop is a spin-down of several turns, not the shortest way to the stop angle.
+        Play("tap WheelStopButton", "wait 0.02");
+        angle = Find("RouletteWheel").transform.localEulerAngles.z;
+        Play("wait 0.02");
+        Assert.True(Mathf.Repeat(Find("RouletteWheel").transform.localEulerAngles.z - angle, 360) > 10);
+        Play("wait 2.2");
         Assert.InRange(Find("RouletteWheel").transform.localEulerAngles.z, 30f, 31f);
         Assert.Contains("ピンク", Output);
     }

@@ -91,7 +91,7 @@ namespace SaveManagement {
 
     public static void Reset() {
       bestScore = 0;
-      getItemCount = 999;
+      getItemCount = 0;
       gamePlayCount = 0;
       for (int i = 0; i < MAX_CHARACTER; i++) {
         characterGetList[i] = 0;
