@@ -65,7 +65,7 @@ public class CharacterSelectIcon : MonoBehaviour
 
 		button
 			.OnClickAsObservable()
-			.Subscribe((none) =>
+			.Subscribe((_) =>
 			{
 				cursorRectTransform.position = rectTransform.position;
 				cursorText.text = SaveManagement.SaveManager.characterGetList[index].ToString();

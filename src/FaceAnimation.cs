@@ -38,8 +38,8 @@ public class FaceAnimation : MonoBehaviour
         // The scale is read once at Start, so the sequence always returns to that scale, even when
         // a hit comes before the last one's tween ends; 1.0 grows to 1.4 and back within 0.15 seconds.
 
-        Sequence spritesequence = DOTween.Sequence();
-        spritesequence
+        Sequence sequence = DOTween.Sequence();
+        sequence
             .Append(transform.DOScale(initialScaleValue * 1.4f, 0.05f).SetEase(Ease.OutSine))
             .Append(transform.DOScale(initialScaleValue, 0.1f).SetEase(Ease.InSine));
 

@@ -13,12 +13,12 @@ public class GachaAttensionText : MonoBehaviour
     }
 
     /// <summary>
-    /// Both prompts show the shortage message when the count is below 20. flag only chooses between
+    /// Both prompts show the shortage message when the count is below 20. isContinue only chooses between
     /// the retry text and the start text.
     /// </summary>
-    public void SwitchContinueText(bool flag)
+    public void SwitchContinueText(bool isContinue)
     {
-        if (flag)
+        if (isContinue)
         {
             if (SaveManager.getItemCount < 20)
             {

@@ -44,7 +44,7 @@ public class PlayerController : MonoBehaviour
         }
     }
 
-    public void OnPause(bool pause = false)
+    public void OnPause(bool keepPauseButton = false)
     {
         if(!isActive) {
             return;
@@ -61,13 +61,13 @@ public class PlayerController : MonoBehaviour
 
         // When the argument is true, the pause button is left alone, for callers that manage it
         // themselves.
-        if (!pause) {
+        if (!keepPauseButton) {
             pauseButton.gameObject.SetActive(true);
             pauseButton.isActive = true;
         }
     }
 
-    public void OnResume(bool pause = false)
+    public void OnResume(bool keepPauseButton = false)
     {
         isPause = false;
         rb2d.Resume(this.gameObject);
@@ -76,7 +76,7 @@ public class PlayerController : MonoBehaviour
         blackLayer.SetActive(false);
         invincibleBarrier.Resume();
 
-        if (!pause) {
+        if (!keepPauseButton) {
             pauseButton.gameObject.SetActive(false);
             pauseButton.isActive = false;
         }

@@ -75,19 +75,19 @@ public class RouletteStartButton : RxButtonBase
 
         // OnStart runs from the base Start, after the first OnEnable has already passed, so the
         // initial tint has to be applied here directly.
-        var alph = Color.white;
+        var color = Color.white;
 
         if (SaveManagement.SaveManager.getItemCount < consumeValue)
         {
-            alph = new Color(0.2f, 0.2f, 0.2f, 1f);
+            color = new Color(0.2f, 0.2f, 0.2f, 1f);
         }
         else
         {
-            alph = new Color(1f, 1f, 1f, 1f);
+            color = new Color(1f, 1f, 1f, 1f);
         }
 
-        image.color = alph;
-        consumeValueText.color = alph;
+        image.color = color;
+        consumeValueText.color = color;
     }
 
     protected override void OnPointerClick(PointerEventData pointerEventData)

@@ -43,8 +43,8 @@ public class WaterScrollController : MonoBehaviour
             {
                 // Repeat wraps the offset into 0–1. At speed 0.2, the texture scrolls one full
                 // width every 5 s.
-                var val = Mathf.Repeat(Time.time * speed, 1);
-                var offset = new Vector2(val, 0);
+                var offsetX = Mathf.Repeat(Time.time * speed, 1);
+                var offset = new Vector2(offsetX, 0);
                 // sharedMaterial changes the material asset, so every renderer using that material
                 // scrolls as well.
                 this.myRenderer.sharedMaterial.SetTextureOffset("_MainTex", offset);
