@@ -18,7 +18,7 @@ public class DropShooter : MonoBehaviour
         while(true)
         {
             yield return new WaitForSeconds(10);
-            GameObject drop = Instantiate(rainDrop,transform.position, Quaternion.identity, transform);
+            Instantiate(rainDrop,transform.position, Quaternion.identity, transform);
         }
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace SaveManagement {
   public static class SaveManager {
-    private static readonly int MAX_CHARACTER;
+    private static readonly int MAX_CHARACTER = 20;
     public static int bestScore = 0;
     public static int getItemCount = 0;
     public static int gamePlayCount = 0;
@@ -18,7 +18,6 @@ namespace SaveManagement {
     static SaveManager() {
       // Twenty character slots are created up front, so Load and Save can index 0 to 19 without
       // checks.
-      MAX_CHARACTER = 20;
       for (int i = 0; i < MAX_CHARACTER; i++) {
         characterGetList.Add(0);
       }
@@ -55,7 +54,7 @@ namespace SaveManagement {
     private static void LoadForCharacterGetCount() {
       for (int i = 0; i < MAX_CHARACTER; i++) {
         // Keys run from CharacterGetCount0 to CharacterGetCount19, one per slot.
-        characterGetList[i] = PlayerPrefs.GetInt("CharacterGetCount" + string.Format("{0}", i), 0);
+        characterGetList[i] = PlayerPrefs.GetInt("CharacterGetCount" + i, 0);
       }
       // Slot 0 is forced to at least 1, so the first character counts as owned even on a fresh
       // install.
@@ -69,7 +68,7 @@ namespace SaveManagement {
     /// </summary>
     private static void SaveForCharacterGetCount() {
       for (int i = 0; i < MAX_CHARACTER; i++) {
-        PlayerPrefs.SetInt("CharacterGetCount" + string.Format("{0}", i), characterGetList[i]);
+        PlayerPrefs.SetInt("CharacterGetCount" + i, characterGetList[i]);
       }
       if (characterGetList[0] <= 0) {
         characterGetList[0] = 1;
